@@ -44,7 +44,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
         public override int GetHashCode()
         {
             int hashCode = PhoneId != null ? PhoneId.GetHashCode() : 0;
-            hashCode = hashCode * 397 ^ Id.GetHashCode();
+            hashCode = hashCode * 397 ^ (Id != null ? Id.GetHashCode() : 0);
             hashCode = hashCode * 397 ^ Version.GetHashCode();
             hashCode = hashCode * 397 ^ Timestamp.GetHashCode();
             hashCode = hashCode * 397 ^ IsRemoved.GetHashCode();

@@ -46,8 +46,8 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             {
                 int r = PhoneVoicemailId != null ? PhoneVoicemailId.GetHashCode() : 0;
 
-                // Id is hashed without a null check, so hashing throws if Id can be null.
-                r = (r * 397) ^ Id.GetHashCode();
+                // A null Id, as on a record not yet stored, hashes as 0, as null strings do here.
+                r = (r * 397) ^ (Id != null ? Id.GetHashCode() : 0);
                 r = (r * 397) ^ Version.GetHashCode();
                 r = (r * 397) ^ Timestamp.GetHashCode();
                 r = (r * 397) ^ IsRemoved.GetHashCode();
