@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using PELDEBEX.ServerCluster.AudioVisual;
 
 namespace PELDEBEX.ServerCluster.AudioVisual.Example
 {

@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.ServerCluster.AudioVisual;
 using PELDEBEX.ServerCluster.AudioVisual.Phone;
 using Xunit;
 
