@@ -32,9 +32,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // Exact type match keeps equality symmetric if a subclass is ever compared.
             if (obj.GetType() != GetType()) return false;
 
-            PhoneCapture o = (PhoneCapture)obj;
-
-            return Equals(o);
+            return Equals((PhoneCapture)obj);
         }
 
         /// <summary>

@@ -58,9 +58,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
                 // Rewinds the stream to the start; without this Deserialize would read from the
                 // end and fail.
                 ms.Position = 0;
-                var obj = (PhoneHeader)formatter.Deserialize(ms);
-
-                return obj;
+                return (PhoneHeader)formatter.Deserialize(ms);
             }
         }
 
@@ -85,9 +83,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // keeps Equals symmetric.
             if (obj == (object)this) return true; if (obj == null) return false; if (obj.GetType() != this.GetType()) return false;
 
-            var other = (PhoneHeader)obj;
-
-            return this.Equals(other);
+            return this.Equals((PhoneHeader)obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,9 +33,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // instances of exactly the same class compare equal.
             if (obj == (object)this) return true; if (obj == null) return false; if (obj.GetType() != base.GetType()) return false;
 
-            var other = (PhoneRecordingCapture)obj;
-
-            return this.Equals(other);
+            return this.Equals((PhoneRecordingCapture)obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

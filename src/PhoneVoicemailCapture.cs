@@ -33,9 +33,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // compare equal.
             if (obj == (object)this) return true; if (obj == null) return false; if (obj.GetType() != base.GetType()) return false;
 
-            var other = (PhoneVoicemailCapture)obj;
-
-            return this.Equals(other);
+            return this.Equals((PhoneVoicemailCapture)obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -41,9 +41,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // MemberwiseClone makes a shallow copy. It is enough here only because all fields are
             // strings, which cannot be changed in place, and value types; adding a mutable
             // reference field would make the copy share it.
-            var obj = (RecordingHeader)this.MemberwiseClone();
-
-            return obj;
+            return (RecordingHeader)this.MemberwiseClone();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,9 +60,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual
             // Exact runtime type match keeps Equals symmetric across subclasses.
             if (obj == (object)this) return true; if (obj == null) return false; if (obj.GetType() != this.GetType()) return false;
 
-            var other = (RecordingHeader)obj;
-
-            return this.Equals(other);
+            return this.Equals((RecordingHeader)obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,8 +30,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual {
 				// The position must be rewound before ReadObject, or the read starts at the end of
 				// the stream and fails.
 				stream.Position = 0;
-				var ret = (VoicemailHeader)serializer.ReadObject(stream);
-				return ret;
+				return (VoicemailHeader)serializer.ReadObject(stream);
 			}
 		}
 		#endregion
@@ -58,8 +57,7 @@ namespace PELDEBEX.ServerCluster.AudioVisual {
 			if (obj == null) return false;
 			// Only exact types match, so a subclass instance never equals a base instance.
 			if (obj.GetType() != GetType()) return false;
-			var other = (VoicemailHeader)obj;
-			return this.Equals(other);
+			return this.Equals((VoicemailHeader)obj);
 		}
 		/// <summary>
 		/// This hashes the same fields Equals compares and leaves Caller out, so equal headers
