@@ -37,9 +37,9 @@ namespace PELDEBEX.ServerCluster.AudioVisual {
 		#region Implements of IEquatable<VoicemailHeader>
 		public bool Equals(VoicemailHeader other) {
 			if (object.ReferenceEquals(other, this)) return true;
-			// The cast selects the VoicemailHeader overload of ==, which checks references before
+			// This uses the VoicemailHeader overload of ==, which checks references before
 			// calling Equals, so this test does not recurse.
-			if (other == (VoicemailHeader)null) return false;
+			if (other == null) return false;
 			// Caller is left out of the comparison, so headers that differ only in Caller details
 			// count as equal.
 			return this.Id == other.Id
